@@ -194,7 +194,7 @@ namespace Using_sqlite.db
             //　データをクリア
             dat.Points.Clear();
             // 日付ごとの集計
-            if (chartConditon.span_unit == Form_statics.E_繰返し単位.繰返し_日)
+            if (chartConditon.span_unit == Form_statics.def_span_unit.day)
             {
                 // Starts from the date part only, while end_date is compared with its time of day,
                 // so the last day is included whenever end_date is at or after midnight.

@@ -15,7 +15,7 @@ namespace Using_sqlite.db
         /// Default database file in the user's Documents folder; DBHandle.db_file starts from this
         /// value.
         /// </summary>
-        public static string _db_file_default = _db_file_default_path + @"\pocket_money.db";
+        public static string _db_file_default = System.IO.Path.Combine(_db_file_default_path, "pocket_money.db");
         public static string app_title = "ポケットマネー";
 
         public static int disp_flg_off = 0;
