@@ -68,11 +68,16 @@ namespace Using_sqlite.Tests
         }
 
         /// <summary>
-        /// Selects the one row of the list whose first column reads text.
+        /// Shows the list's tab and selects the one row of the list whose first column reads text.
         /// </summary>
         public static void select(Control form, string list, string text)
         {
-            foreach (ListViewItem item in control<ListView>(form, list).Items)
+            ListView view = control<ListView>(form, list);
+            if (view.Parent is TabPage page)
+            {
+                ((TabControl)page.Parent).SelectedTab = page;
+            }
+            foreach (ListViewItem item in view.Items)
             {
                 item.Selected = item.Text == text;
             }
