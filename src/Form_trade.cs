@@ -375,6 +375,7 @@ namespace Using_sqlite
             this.label2.Location = new System.Drawing.Point(15, 45);
             this.label2.Name = "label2";
             this.label2.Text = "年月日";
+            this.dateTimePicker_date.Format = DateTimePickerFormat.Short;
             this.dateTimePicker_date.Location = new System.Drawing.Point(100, 42);
             this.dateTimePicker_date.Name = "dateTimePicker_date";
             this.dateTimePicker_date.Size = new System.Drawing.Size(150, 19);
@@ -389,14 +390,14 @@ namespace Using_sqlite
             this.groupBox_kind.TabStop = false;
             this.groupBox_kind.Text = "区分";
             this.toolTip1.SetToolTip(this.groupBox_kind, "支出／収入の区分を選択します。");
-            this.radioButton_expense.AutoSize = true;
             this.radioButton_expense.Location = new System.Drawing.Point(15, 18);
             this.radioButton_expense.Name = "radioButton_expense";
+            this.radioButton_expense.Size = new System.Drawing.Size(60, 18);
             this.radioButton_expense.TabIndex = 0;
             this.radioButton_expense.Text = "支出";
-            this.radioButton_income.AutoSize = true;
             this.radioButton_income.Location = new System.Drawing.Point(100, 18);
             this.radioButton_income.Name = "radioButton_income";
+            this.radioButton_income.Size = new System.Drawing.Size(60, 18);
             this.radioButton_income.TabIndex = 1;
             this.radioButton_income.Text = "収入";
             this.label3.AutoSize = true;
