@@ -143,5 +143,46 @@ namespace Using_sqlite.Tests
             trade.Close();
             main.Close();
         }
+
+        [Fact]
+        public void card_trade_is_added_and_edited_from_the_debit_screen_and_keeps_its_debit_when_edited()
+        {
+            Form_tab_style_main main = open_main();
+            DBHandle.insert(new Table_master("銀行", constants.type_bank, "").make_insert_sql());
+            DBHandle.insert(new Table_master("カード", constants.type_card, "") { related_master_id = 1 }.make_insert_sql());
+            main.refresh_view();
+            select(main, "listView_pocket", "カード");
+            click(main, "button_direct_debit");
+            Form_direct_debit debit = opened<Form_direct_debit>();
+            click(debit, "button_new_trade");
+            Form_trade trade = opened<Form_trade>();
+            ComboBox pockets = control<ComboBox>(trade, "comboBox_pocket");
+            pockets.SelectedItem = pockets.Items.Cast<Table_master>().Single(m => m.name == "カード");
+            Assert.Empty(control<ComboBox>(trade, "comboBox_destination").Items);
+            fill(trade, "3000");
+            click(trade, "button_register");
+            Assert.Equal("3,000", rows(debit, "listView_trade").Single()[2]);
+
+            control<ListView>(debit, "listView_trade").Items[0].Checked = true;
+            click(debit, "button_edit");
+            fill(opened<Form_trade>(), "2500");
+            click(opened<Form_trade>(), "button_register");
+            Assert.Equal("2,500", rows(debit, "listView_trade").Single()[2]);
+
+            // The bank's debit row opens the card trade, which stays debited after an edit.
+            control<ListView>(debit, "listView_trade").Items[0].Checked = true;
+            click(debit, "button_direct_debit");
+            select(main, trades, "銀行");
+            click(main, "button_calendar_edit");
+            trade = opened<Form_trade>();
+            control<TextBox>(trade, "textBox_note").Text = "変更";
+            click(trade, "button_register");
+            Table_trade card = DBHandle.get_Table_trade_List_for_direct_debit(2, 2).Single();
+            Assert.Equal(new long[] { 0, constants.is_related_parent, 1 }, new long[] { card.is_valid, card.is_related, card.related_master_id });
+            Assert.Equal("変更", card.note);
+            Assert.Equal(new[] { "-2,500", "0" }, new[] { balance(main, "銀行"), balance(main, "カード") });
+            debit.Close();
+            main.Close();
+        }
     }
 }
