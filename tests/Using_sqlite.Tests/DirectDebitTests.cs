@@ -20,11 +20,6 @@ namespace Using_sqlite.Tests
             DBHandle.insert(Table_trade._table_name, t.make_insert_sql());
         }
 
-        static string balance(Form main, string pocket)
-        {
-            return rows(main, "listView_pocket").Single(r => r[0] == pocket)[1];
-        }
-
         [Fact]
         public void debits_checked_card_trades_from_bank()
         {

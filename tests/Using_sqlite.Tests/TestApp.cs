@@ -83,6 +83,14 @@ namespace Using_sqlite.Tests
             }
         }
 
+        /// <summary>
+        /// The balance shown for the pocket on the ポケット tab.
+        /// </summary>
+        public static string balance(Form main, string pocket)
+        {
+            return rows(main, "listView_pocket").Single(r => r[0] == pocket)[1];
+        }
+
         public static List<string[]> rows(Control form, string list)
         {
             return control<ListView>(form, list).Items.Cast<ListViewItem>()

@@ -35,11 +35,6 @@ namespace Using_sqlite.Tests
             items.SelectedItem = items.Items.Cast<Table_item>().Single(i => i.name == item);
         }
 
-        static string balance(Form_tab_style_main main, string pocket)
-        {
-            return rows(main, "listView_pocket").Single(r => r[0] == pocket)[1];
-        }
-
         [Fact]
         public void new_trade_with_tags_lowers_the_balance_and_is_listed_with_its_tags()
         {
