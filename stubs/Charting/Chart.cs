@@ -2,7 +2,6 @@
 // Mono's library of that name throws NotImplementedException, and no package provides it for net48.
 // Only the members that the program calls are here; the drawing is handed on to ZedGraph.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
