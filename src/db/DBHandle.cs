@@ -349,7 +349,13 @@ namespace Using_sqlite.db
             {
                 return_value.Add(info._id.ToString());
             }
-            return make_sql_condition_by_column_name_and_list("or", "a.tag_master_id", return_value);
+            string condition = make_sql_condition_by_column_name_and_list("or", "tag_master_id", return_value);
+            if (condition.Equals(""))
+            {
+                return condition;
+            }
+            // 選択タグを複数持つ取引も1回だけ数えるように、選択タグのうち最小のタグの行だけを残す
+            return " and a.tag_master_id = (select min(tag_master_id) from tags where targetid = a._id" + condition + ") ";
         }
 
         /// <summary>
