@@ -560,6 +560,7 @@ namespace Using_sqlite
 			// value.
 			_FilePath = subKey.GetValue( "FilePath", constants._db_file_default_path ).ToString();
 			_DB_file_name = subKey.GetValue( "DB_file_name", constants._db_file_default ).ToString();
+			subKey.Close();
 
 			if( !Directory.Exists( _FilePath ) )
 			{
@@ -596,6 +597,7 @@ namespace Using_sqlite
 			RegistryKey subKey = Registry.CurrentUser.CreateSubKey( constants.RegistryKey );
 			subKey.SetValue( "FilePath", _FilePath );
 			subKey.SetValue( "DB_file_name", _DB_file_name );
+			subKey.Close();
 		}
 
 		public string _DB_file_name
@@ -625,7 +627,8 @@ namespace Using_sqlite
 			if( DialogResult.OK == saveFileDialog_new_db.ShowDialog() )
 			{
 
-				// データベースファイルが既にあっても上書き保存するので、そのまま新規作成処理を実施
+				// データベースファイルが既にあれば上書きするので、削除してから新規作成処理を実施
+				File.Delete( saveFileDialog_new_db.FileName );
 				create_new_db( saveFileDialog_new_db.FileName );
 				// The setter has already switched files, so both views are reloaded from the new
 				// one.

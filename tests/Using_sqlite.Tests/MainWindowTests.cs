@@ -29,19 +29,27 @@ namespace Using_sqlite.Tests
         }
 
         /// <summary>
-        /// Clicks the named item of the ファイル menu and answers its file dialog with the file name, as a user types it.
+        /// Clicks the named item of the ファイル menu and answers its file dialog with the file name, as a user types it,
+        /// and its question whether to overwrite a file with OK.
         /// </summary>
         static void menu_with_file(Form_tab_style_main main, string item, string dialog, string file)
         {
             FileDialog box = (FileDialog)typeof(Form_tab_style_main).GetField(dialog, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
             Timer timer = new Timer { Interval = 50 };
+            bool typed = false;
             timer.Tick += (sender, e) =>
             {
-                if (Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "DialogForm" && f.Visible))
+                foreach (Form question in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    timer.Stop();
+                    question.DialogResult = DialogResult.OK;
+                }
+                if (!typed && Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "DialogForm" && f.Visible))
+                {
+                    typed = true;
                     ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)).Text = file;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)).PerformClick();
+                    // Clicked after this tick, since a timer does not tick while its own tick shows a message box.
+                    Button button = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    button.BeginInvoke((Action)button.PerformClick);
                 }
             };
             timer.Start();
@@ -83,6 +91,8 @@ namespace Using_sqlite.Tests
             string second = Path.Combine(folder, "second.db");
 
             menu_with_file(main, "MenuItem_copy_save", "saveFileDialog_copy_db", copy);
+            // A new file made over an existing one keeps none of its data.
+            menu_with_file(main, "MenuItem_copy_save", "saveFileDialog_copy_db", second);
             menu_with_file(main, "MenuItem_new_db", "saveFileDialog_new_db", second);
             Assert.Equal(second, DBHandle.db_file);
             Assert.Equal(constants.app_title + "  - DBファイル[" + second + "]", main.Text);
