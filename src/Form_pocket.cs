@@ -289,7 +289,7 @@ namespace Using_sqlite
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.TabStop = false;
             resources.ApplyResources(this.label3, "label3");
-            this.label3.ForeColor = Color.FromArgb(0xc0, 0, 0);
+            this.label3.ForeColor = Color.FromArgb(192, 0, 0);
             this.label3.Name = "label3";
             resources.ApplyResources(this.label2, "label2");
             this.label2.Name = "label2";

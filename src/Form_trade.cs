@@ -359,7 +359,7 @@ namespace Using_sqlite
             this.groupBox_kind.SuspendLayout();
             base.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label1.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label1.Location = new System.Drawing.Point(15, 15);
             this.label1.Name = "label1";
             this.label1.Text = "ポケット";
@@ -371,7 +371,7 @@ namespace Using_sqlite
             this.toolTip1.SetToolTip(this.comboBox_pocket, "取引を行うポケットを選択します。");
             this.comboBox_pocket.SelectedIndexChanged += new EventHandler(this.comboBox_pocket_SelectedIndexChanged);
             this.label2.AutoSize = true;
-            this.label2.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label2.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label2.Location = new System.Drawing.Point(15, 45);
             this.label2.Name = "label2";
             this.label2.Text = "年月日";
@@ -401,7 +401,7 @@ namespace Using_sqlite
             this.radioButton_income.TabIndex = 1;
             this.radioButton_income.Text = "収入";
             this.label3.AutoSize = true;
-            this.label3.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label3.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label3.Location = new System.Drawing.Point(15, 130);
             this.label3.Name = "label3";
             this.label3.Text = "費目";
@@ -412,7 +412,7 @@ namespace Using_sqlite
             this.comboBox_item.TabIndex = 3;
             this.toolTip1.SetToolTip(this.comboBox_item, "取引の費目を選択します。");
             this.label4.AutoSize = true;
-            this.label4.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label4.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label4.Location = new System.Drawing.Point(15, 160);
             this.label4.Name = "label4";
             this.label4.Text = "金額";
@@ -424,7 +424,7 @@ namespace Using_sqlite
             this.textBox_account.TextAlign = HorizontalAlignment.Right;
             this.toolTip1.SetToolTip(this.textBox_account, "取引の金額を整数で入力します。");
             this.label5.AutoSize = true;
-            this.label5.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label5.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label5.Location = new System.Drawing.Point(15, 190);
             this.label5.Name = "label5";
             this.label5.Text = "内容";
@@ -443,7 +443,7 @@ namespace Using_sqlite
             this.button_note.UseVisualStyleBackColor = true;
             this.button_note.Click += new EventHandler(this.button_note_Click);
             this.checkBox_transfer.AutoSize = true;
-            this.checkBox_transfer.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.checkBox_transfer.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.checkBox_transfer.Location = new System.Drawing.Point(15, 220);
             this.checkBox_transfer.Name = "checkBox_transfer";
             this.checkBox_transfer.TabIndex = 7;
@@ -456,7 +456,7 @@ namespace Using_sqlite
             this.comboBox_destination.TabIndex = 8;
             this.toolTip1.SetToolTip(this.comboBox_destination, "振替先のポケットを選択します。");
             this.label6.AutoSize = true;
-            this.label6.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label6.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label6.Location = new System.Drawing.Point(15, 250);
             this.label6.Name = "label6";
             this.label6.Text = "タグ";
@@ -467,7 +467,7 @@ namespace Using_sqlite
             this.toolTip1.SetToolTip(this.listView_tag, "取引に付けるタグをチェックします。");
             this.listView_tag.UseCompatibleStateImageBehavior = false;
             this.label7.AutoSize = true;
-            this.label7.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
+            this.label7.Font = new Font("メイリオ", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 128);
             this.label7.Location = new System.Drawing.Point(15, 380);
             this.label7.Name = "label7";
             this.label7.Text = "新規タグ";
@@ -477,7 +477,7 @@ namespace Using_sqlite
             this.textBox_new_tag.Size = new System.Drawing.Size(300, 19);
             this.textBox_new_tag.TabIndex = 10;
             this.toolTip1.SetToolTip(this.textBox_new_tag, "一覧にないタグを名前で入力すると、タグを追加して取引に付けます。");
-            this.button_register.Font = new Font("メイリオ", 9.75f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0x80);
+            this.button_register.Font = new Font("メイリオ", 9.75f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 128);
             this.button_register.Location = new System.Drawing.Point(100, 410);
             this.button_register.Name = "button_register";
             this.button_register.Size = new System.Drawing.Size(88, 36);
@@ -485,7 +485,7 @@ namespace Using_sqlite
             this.toolTip1.SetToolTip(this.button_register, "入力した内容で取引を登録します。");
             this.button_register.UseVisualStyleBackColor = true;
             this.button_register.Click += new EventHandler(this.button_register_Click);
-            this.button_cancel.Font = new Font("メイリオ", 9.75f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0x80);
+            this.button_cancel.Font = new Font("メイリオ", 9.75f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 128);
             this.button_cancel.Location = new System.Drawing.Point(200, 410);
             this.button_cancel.Name = "button_cancel";
             this.button_cancel.Size = new System.Drawing.Size(100, 36);
@@ -494,7 +494,7 @@ namespace Using_sqlite
             this.toolTip1.SetToolTip(this.button_cancel, "入力内容を破棄してクロースします。");
             this.button_cancel.UseVisualStyleBackColor = true;
             this.button_cancel.Click += new EventHandler(this.button_cancel_Click);
-            this.button_delete.Font = new Font("メイリオ", 9.75f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0x80);
+            this.button_delete.Font = new Font("メイリオ", 9.75f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 128);
             this.button_delete.Location = new System.Drawing.Point(312, 410);
             this.button_delete.Name = "button_delete";
             this.button_delete.Size = new System.Drawing.Size(88, 36);
