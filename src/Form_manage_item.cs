@@ -1,6 +1,7 @@
 namespace Using_sqlite
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace Using_sqlite
         /// </summary>
         private Table_item _editItem;
         private bool _isEditMode;
-        private System.Collections.Generic.List<Table_item> _item_list;
+        private List<Table_item> _item_list;
         private Button button_new_item;
         private Button button_register;
         private CheckBox checkBox_disp;

@@ -1,6 +1,7 @@
 namespace Using_sqlite
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -16,8 +17,8 @@ namespace Using_sqlite
         private Button button_edit;
         private Button button_new_tag;
         private IContainer components;
-        private System.Collections.Generic.List<Table_Tagmasters> _tagmaster_list;
-        private System.Collections.Generic.List<Table_Tagmasters> _tagmaster_list_org;
+        private List<Table_Tagmasters> _tagmaster_list;
+        private List<Table_Tagmasters> _tagmaster_list_org;
         private ListView listView_tagmaster;
         private ToolTip toolTip1;
 
@@ -187,7 +188,7 @@ namespace Using_sqlite
             this.set_data2listView_tagmaster(this._tagmaster_list);
         }
 
-        private void set_data2listView_tagmaster(System.Collections.Generic.List<Table_Tagmasters> data_list)
+        private void set_data2listView_tagmaster(List<Table_Tagmasters> data_list)
         {
             // Clears first so a reload replaces the rows instead of adding duplicates.
             this.listView_tagmaster.Items.Clear();

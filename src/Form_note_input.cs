@@ -1,6 +1,7 @@
 namespace Using_sqlite
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -74,7 +75,7 @@ namespace Using_sqlite
 
         private void initialize_listView_note()
         {
-            System.Windows.Forms.ListView view = this.listView_note;
+            ListView view = this.listView_note;
             view.FullRowSelect = true;
             view.GridLines = true;
             // No sorting, so the rows keep the order the frequency query returns.
@@ -183,8 +184,8 @@ namespace Using_sqlite
 
         private void set_listView_note()
         {
-            System.Windows.Forms.ListView view = this.listView_note;
-            System.Collections.Generic.List<View_trade_note_freq> list = DBHandle.get_View_trade_note_freq_List(this.MasterIdFromParent);
+            ListView view = this.listView_note;
+            List<View_trade_note_freq> list = DBHandle.get_View_trade_note_freq_List(this.MasterIdFromParent);
             // Clears first so the list never holds rows from an earlier fill.
             view.Items.Clear();
             foreach (View_trade_note_freq freq in list)

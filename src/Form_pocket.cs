@@ -1,6 +1,7 @@
 namespace Using_sqlite
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -15,8 +16,8 @@ namespace Using_sqlite
         /// -1 means no existing pocket, which is creation mode.
         /// </summary>
         private long _editPocketId = -1L;
-        private Using_sqlite.db.Table_master _editPocket;
-        private Using_sqlite.db.Table_master _editPocket_org;
+        private Table_master _editPocket;
+        private Table_master _editPocket_org;
         private bool _isEditMode;
         public Form_tab_style_main _parent_form;
         private Button button_cancel;
@@ -53,7 +54,7 @@ namespace Using_sqlite
             {
                 // Related records are deleted before the pocket itself, each through the same
                 // delete call.
-                foreach (Using_sqlite.db.Table_master master in DBHandle.get_Table_master_List_by_related_master_id(this._editPocket))
+                foreach (Table_master master in DBHandle.get_Table_master_List_by_related_master_id(this._editPocket))
                 {
                     DBHandle.delete_Table_master_by_master_info(master);
                 }
@@ -100,9 +101,9 @@ namespace Using_sqlite
             this._editPocket.type = this.get_input_type();
             // Only cards take a related bank. For other types related_master_id keeps whatever it
             // held.
-            if (this._editPocket.type == Using_sqlite.db.constants.type_card)
+            if (this._editPocket.type == constants.type_card)
             {
-                Using_sqlite.db.Table_master selectedItem = (Using_sqlite.db.Table_master) this.comboBox_bank.SelectedItem;
+                Table_master selectedItem = (Table_master)this.comboBox_bank.SelectedItem;
                 if (selectedItem == null)
                 {
                     MessageBox.Show("クレジットカードの場合は関連銀行口座の指定が必要です！", "Create Pocket", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -142,7 +143,7 @@ namespace Using_sqlite
                 else
                 {
                     this._isEditMode = false;
-                    this._editPocket = new Using_sqlite.db.Table_master();
+                    this._editPocket = new Table_master();
                 }
             }
         }
@@ -156,13 +157,13 @@ namespace Using_sqlite
         {
             if (this.radioButton_bank.Checked)
             {
-                return Using_sqlite.db.constants.type_bank;
+                return constants.type_bank;
             }
             if (this.radioButton_card.Checked)
             {
-                return Using_sqlite.db.constants.type_card;
+                return constants.type_card;
             }
-            return Using_sqlite.db.constants.type_wallet;
+            return constants.type_wallet;
         }
 
         private void initializeForm()
@@ -176,11 +177,11 @@ namespace Using_sqlite
             this.radioButton_wallet.Checked = true;
             if (this._isEditMode)
             {
-                if (this._editPocket.type == Using_sqlite.db.constants.type_bank)
+                if (this._editPocket.type == constants.type_bank)
                 {
                     this.radioButton_bank.Checked = true;
                 }
-                else if (this._editPocket.type == Using_sqlite.db.constants.type_card)
+                else if (this._editPocket.type == constants.type_card)
                 {
                     this.radioButton_card.Checked = true;
                 }
@@ -190,8 +191,8 @@ namespace Using_sqlite
             this.textBox_name.Text = this._editPocket.name;
             this.textBox_note.Text = this._editPocket.note;
             // Only bank pockets are offered, because a card's related master must be a bank.
-            System.Collections.Generic.List<Using_sqlite.db.Table_master> list = DBHandle.get_Table_master_List(Using_sqlite.db.constants.type_bank);
-            foreach (Using_sqlite.db.Table_master master in list)
+            List<Table_master> list = DBHandle.get_Table_master_List(constants.type_bank);
+            foreach (Table_master master in list)
             {
                 this.comboBox_bank.Items.Add(master);
             }
