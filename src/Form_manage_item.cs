@@ -92,25 +92,25 @@ namespace Using_sqlite
             this.listView_item.MultiSelect = false;
             // No sorting: the rows keep the order of get_All_Table_item_List.
             this.listView_item.View = System.Windows.Forms.View.Details;
-            ColumnHeader header = new ColumnHeader
+            ColumnHeader ch_name = new ColumnHeader
             {
                 Text = "名前",
                 Width = 120,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader header2 = new ColumnHeader
+            ColumnHeader ch_note = new ColumnHeader
             {
                 Text = "内容",
                 Width = 280,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader header3 = new ColumnHeader
+            ColumnHeader ch_order = new ColumnHeader
             {
                 Text = "表示順",
                 Width = 60,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader header4 = new ColumnHeader
+            ColumnHeader ch_disp = new ColumnHeader
             {
                 Text = "表示",
                 Width = 50,
@@ -118,14 +118,14 @@ namespace Using_sqlite
             };
             // Width 0 hides the id column but keeps its text in SubItems[4] for the lookup of
             // the chosen row.
-            ColumnHeader header5 = new ColumnHeader
+            ColumnHeader ch_id = new ColumnHeader
             {
                 Text = "",
                 Width = 0,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader[] values = new ColumnHeader[] { header, header2, header3, header4, header5 };
-            this.listView_item.Columns.AddRange(values);
+            ColumnHeader[] item_cols = new ColumnHeader[] { ch_name, ch_note, ch_order, ch_disp, ch_id };
+            this.listView_item.Columns.AddRange(item_cols);
         }
 
         private void listView_item_SelectedIndexChanged(object sender, EventArgs e)

@@ -99,13 +99,13 @@ namespace Using_sqlite
             // Ascending sorting orders rows by the first column (the name), not by database order.
             this.listView_tagmaster.Sorting = SortOrder.Ascending;
             this.listView_tagmaster.View = System.Windows.Forms.View.Details;
-            ColumnHeader header = new ColumnHeader
+            ColumnHeader ch_name = new ColumnHeader
             {
                 Text = "名前",
                 Width = 220,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader header2 = new ColumnHeader
+            ColumnHeader ch_note = new ColumnHeader
             {
                 Text = "内容",
                 Width = 200,
@@ -113,14 +113,14 @@ namespace Using_sqlite
             };
             // Width 0 hides the id column but keeps its text in SubItems[2], which the edit and
             // delete lookups rely on.
-            ColumnHeader header3 = new ColumnHeader
+            ColumnHeader ch_id = new ColumnHeader
             {
                 Text = "",
                 Width = 0,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader[] values = new ColumnHeader[] { header, header2, header3 };
-            this.listView_tagmaster.Columns.AddRange(values);
+            ColumnHeader[] tagmaster_cols = new ColumnHeader[] { ch_name, ch_note, ch_id };
+            this.listView_tagmaster.Columns.AddRange(tagmaster_cols);
             this.listView_tagmaster.MultiSelect = true;
             this.listView_tagmaster.CheckBoxes = true;
         }

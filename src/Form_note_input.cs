@@ -81,14 +81,14 @@ namespace Using_sqlite
             // No sorting, so the rows keep the order the frequency query returns.
             view.Sorting = SortOrder.None;
             view.View = System.Windows.Forms.View.Details;
-            ColumnHeader header = new ColumnHeader
+            ColumnHeader ch_note = new ColumnHeader
             {
                 Text = "内　　容",
                 Width = 200,
                 TextAlign = System.Windows.Forms.HorizontalAlignment.Center
             };
-            ColumnHeader[] values = new ColumnHeader[] { header };
-            view.Columns.AddRange(values);
+            ColumnHeader[] note_cols = new ColumnHeader[] { ch_note };
+            view.Columns.AddRange(note_cols);
         }
 
         private void InitializeComponent()

@@ -166,8 +166,8 @@ namespace Using_sqlite
             System.Windows.Forms.ColumnHeader ch_position = new System.Windows.Forms.ColumnHeader();
             System.Windows.Forms.ColumnHeader ch_target = new System.Windows.Forms.ColumnHeader();
             System.Windows.Forms.ColumnHeader ch_date = new System.Windows.Forms.ColumnHeader();
-            System.Windows.Forms.ColumnHeader ch_moedel = new System.Windows.Forms.ColumnHeader();
-            System.Windows.Forms.ColumnHeader ch_subject = new System.Windows.Forms.ColumnHeader();
+            System.Windows.Forms.ColumnHeader ch_item = new System.Windows.Forms.ColumnHeader();
+            System.Windows.Forms.ColumnHeader ch_account = new System.Windows.Forms.ColumnHeader();
             System.Windows.Forms.ColumnHeader ch_note = new System.Windows.Forms.ColumnHeader();
             System.Windows.Forms.ColumnHeader ch_related = new System.Windows.Forms.ColumnHeader();
 
@@ -184,13 +184,13 @@ namespace Using_sqlite
             ch_date.Width = 100;
             ch_date.TextAlign = HorizontalAlignment.Center;
 
-            ch_moedel.Text = "費目";
-            ch_moedel.Width = 100;
-            ch_moedel.TextAlign = HorizontalAlignment.Center;
+            ch_item.Text = "費目";
+            ch_item.Width = 100;
+            ch_item.TextAlign = HorizontalAlignment.Center;
 
-            ch_subject.Text = "金額";
-            ch_subject.Width = 50;
-            ch_subject.TextAlign = HorizontalAlignment.Right;
+            ch_account.Text = "金額";
+            ch_account.Width = 50;
+            ch_account.TextAlign = HorizontalAlignment.Right;
 
             ch_note.Text = "内容";
             ch_note.Width = 200;
@@ -202,7 +202,7 @@ namespace Using_sqlite
 
             // 縦列の追加設定
             System.Windows.Forms.ColumnHeader[] columns = {ch_position, ch_target,
-                ch_date, ch_moedel, ch_subject, ch_note,ch_related};
+                ch_date, ch_item, ch_account, ch_note,ch_related};
 
             // The column order must match the first seven strings built in
             // set_data2listView_ranking.

@@ -302,12 +302,12 @@ namespace Using_sqlite
             this.listView_tag.View = System.Windows.Forms.View.Details;
             this.listView_tag.CheckBoxes = true;
             // Width 0 hides the id column; TagCntl.get_ids_from_listview reads it as sub-item 1.
-            ColumnHeader[] values = new ColumnHeader[]
+            ColumnHeader[] tag_cols = new ColumnHeader[]
             {
                 new ColumnHeader { Text = "名前", Width = 260, TextAlign = System.Windows.Forms.HorizontalAlignment.Center },
                 new ColumnHeader { Text = "", Width = 0 }
             };
-            this.listView_tag.Columns.AddRange(values);
+            this.listView_tag.Columns.AddRange(tag_cols);
             Dictionary<string, int> checked_ids = TagCntl.get_ids_from_string(this._isEditMode ? TagCntl.get_stringID_by_targetid(this._editTrade._id) : "");
             foreach (Table_Tagmasters tagmasters in DBHandle.get_Table_Tagmasters_List())
             {
