@@ -176,7 +176,7 @@ namespace Using_sqlite.db
         {
             this._id = -1;
             this.name = "";
-            this.type = 0;
+            this.type = constants.type_wallet;
             // -1 means that no master is related. duplicate_for_direct_debit copies this value
             // into the trade without checking it.
             this.related_master_id = -1;

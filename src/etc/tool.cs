@@ -65,7 +65,7 @@ namespace Using_sqlite.etc
             {
                 // The ids and sort values start at 1. init_item_contents must have at least as
                 // many entries as init_item_member.
-                Table_item inital_element = new Table_item(cnt + 1, elm, conts[cnt], 1, cnt + 1);
+                Table_item inital_element = new Table_item(cnt + 1, elm, conts[cnt], constants.disp_flg_on, cnt + 1);
                 cnt = cnt + 1;
                 DBHandle.insert(inital_element.make_insert_sql_with_id());
             }

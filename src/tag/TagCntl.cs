@@ -151,7 +151,7 @@ namespace Using_sqlite.tag
             {
                 // Each piece must parse as a 32-bit integer; otherwise Convert throws partway
                 // through, after earlier tags were already inserted.
-                Table_Tags tag = new Table_Tags((long)Convert.ToInt32(elm), target);
+                Table_Tags tag = new Table_Tags(Convert.ToInt32(elm), target);
                 DBHandle.insert(tag.make_insert_sql());
             }
         }
